@@ -20,7 +20,7 @@ namespace RENDARIO.Applications.AIA.AutoFocus.Utility
 		/// </summary>
 		/// <param name="objectToSerialize">the object to serialize</param>
 		/// <returns>xmldocument that contains the serialized object</returns>
-		public XmlDocument ObjectToXml(object objectToSerialize)
+		public static XmlDocument ObjectToXml(object objectToSerialize)
 		{
 
 			MemoryStream xmlStream = new MemoryStream();
@@ -48,7 +48,7 @@ namespace RENDARIO.Applications.AIA.AutoFocus.Utility
 		/// <param name="xmlNode">the xmlnode containing the object</param>
 		/// <param name="objectType">the type of the object</param>
 		/// <returns>the deserialized object</returns>
-		public object XmlToObject(XmlNode xmlNode, Type objectType)
+		public static object XmlToObject(XmlNode xmlNode, Type objectType)
 		{
 			// Uses OuterXml so that the node's own element becomes the root that the serializer
 			// expects for objectType.
