@@ -153,6 +153,7 @@ namespace RENDARIO.Applications.AIA.AutoFocus.Utility
                     // still set.
                     _startTime = DateTime.Now.Subtract(this.Time);
                     _endTime = DateTime.MinValue;
+                    _isRunning = true;
                 }
                 else
                 {
@@ -168,8 +169,8 @@ namespace RENDARIO.Applications.AIA.AutoFocus.Utility
 		public override string ToString()
 		{
 			// Time is read four times, so on a running watch the fields can come from different
-			// instants. Milliseconds is not padded, so 5 ms prints as ".5".
-			return string.Format("{0}=({1}:{2}:{3}.{4})",this.Name,this.Time.Hours.ToString("00"),this.Time.Minutes.ToString("00"),this.Time.Seconds.ToString("00"), this.Time.Milliseconds);
+			// instants. Milliseconds are padded to three digits, so 5 ms prints as ".005".
+			return string.Format("{0}=({1}:{2}:{3}.{4})",this.Name,this.Time.Hours.ToString("00"),this.Time.Minutes.ToString("00"),this.Time.Seconds.ToString("00"), this.Time.Milliseconds.ToString("000"));
 		}
 
      
