@@ -14,7 +14,13 @@ namespace RENDARIO.Applications.AIA.AutoFocus.Utility.Tests
 	{
 		public readonly List<string> Lines = new List<string>();
 
-		public readonly List<string> Messages = new List<string>();
+		public List<string> Messages
+		{
+			get
+			{
+				return Lines.ConvertAll(line => line.Substring(line.IndexOf('\t') + 1));
+			}
+		}
 
 		public LogCapture()
 		{
@@ -29,7 +35,6 @@ namespace RENDARIO.Applications.AIA.AutoFocus.Utility.Tests
 		public override void WriteLine(string message)
 		{
 			Lines.Add(message);
-			Messages.Add(message.Substring(message.IndexOf('\t') + 1));
 		}
 
 		protected override void Dispose(bool disposing)
