@@ -39,9 +39,8 @@ namespace RENDARIO.Applications.AIA.AutoFocus.Utility
 			for (int i = 0; i < args.Length; i++)
 			{
 				if (i!=0) param_builder.Append(", ");
-				// A null argument throws NullReferenceException here, before the BEGIN line is
-				// written. Calling with no args logs "name()".
-				param_builder.Append(args[i].ToString());
+				// A null argument is written as an empty value. Calling with no args logs "name()".
+				param_builder.Append(args[i]);
 			}
 			_methodName = callingMethodName;						
 			LogHelper.LogMethodBegin(_methodName,param_builder.ToString());			

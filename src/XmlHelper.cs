@@ -24,9 +24,8 @@ namespace RENDARIO.Applications.AIA.AutoFocus.Utility
 		{
 
 			MemoryStream xmlStream = new MemoryStream();
-			// Encoding.Default is the system ANSI code page, so characters outside it may be lost
-			// before the document is loaded.
-			StreamWriter xmlWriter = new StreamWriter(xmlStream, Encoding.Default);
+			// UTF-8 holds every character, so none is lost before the document is loaded.
+			StreamWriter xmlWriter = new StreamWriter(xmlStream, Encoding.UTF8);
 			// The serializer uses the object's runtime type, so a null object throws here.
 			XmlSerializer serializer = new XmlSerializer(objectToSerialize.GetType());
 			serializer.Serialize(xmlWriter,objectToSerialize);

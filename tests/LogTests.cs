@@ -92,7 +92,7 @@ namespace RENDARIO.Applications.AIA.AutoFocus.Utility.Tests
 		{
 			using (LogCapture capture = new LogCapture())
 			{
-				using (new MethodLogger("Outer", 7, "seven"))
+				using (new MethodLogger("Outer", 7, null, "seven"))
 				{
 					MethodLogger inner = new MethodLogger("Inner");
 					LogHelper.Log("working");
@@ -101,7 +101,7 @@ namespace RENDARIO.Applications.AIA.AutoFocus.Utility.Tests
 				}
 
 				Assert.Equal(5, capture.Messages.Count);
-				Assert.Equal("BEGIN METHOD: Outer(7, seven)", capture.Messages[0]);
+				Assert.Equal("BEGIN METHOD: Outer(7, , seven)", capture.Messages[0]);
 				Assert.Equal("\tBEGIN METHOD: Inner", capture.Messages[1]);
 				Assert.Equal("\t\tworking", capture.Messages[2]);
 				Assert.Matches(new Regex(@"^\tEND METHOD: Inner \(Execution time: \d\d:\d\d:\d\d\.\d\d\)$"), capture.Messages[3]);
