@@ -27,7 +27,7 @@ namespace RENDARIO.Applications.AIA.AutoFocus.Utility
 		/// <summary>
 		/// Zero so that the first MeasureDelta equals the time since start.
 		/// </summary>
-		private System.TimeSpan _lastMeasure = new System.TimeSpan(0,0,0,0,0);
+		private System.TimeSpan _lastMeasure = System.TimeSpan.Zero;
 
 		private bool _echoToDebug=true;
 
@@ -151,7 +151,7 @@ namespace RENDARIO.Applications.AIA.AutoFocus.Utility
 			// Stop then Reset, then Start, because StopWatch.Start does nothing while running.
 			// Without the Stop the start time would not move.
 			this.StopWatch.Reset();
-			_lastMeasure = new System.TimeSpan(0,0,0,0,0);
+			_lastMeasure = System.TimeSpan.Zero;
 			this.StopWatch.Start();
 		}
 

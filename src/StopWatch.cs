@@ -91,7 +91,7 @@ namespace RENDARIO.Applications.AIA.AutoFocus.Utility
                 }
                 else
                 {
-                    timer = new TimeSpan(0,0,0,0,0); //returns a zero TimeSpan
+                    timer = TimeSpan.Zero; //returns a zero TimeSpan
                 }
                 return timer;
             }
